@@ -158,7 +158,7 @@ namespace SuperReminder
 							CategoryScene cs = (CategoryScene) targetScene;
 							// Toggles between the two modes; any mode other than Normal (value 0)
 							// goes back to Normal.
-							cs.mode = cs.mode == 0 ? CategorySceneMode.EditItem : CategorySceneMode.Normal;
+							cs.mode = cs.mode == 0 ? CategorySceneMode.OrderEdit : CategorySceneMode.Normal;
 						}
 					),
 					new FunctionItemSetting( UIStringTable.Get(UIStringID.Func_HELP),
