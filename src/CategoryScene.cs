@@ -287,7 +287,7 @@ namespace SuperReminder
 				return;
 			}
 
-			string url = "https://backup-relay.example/mail.php";
+			string url = System.Environment.GetEnvironmentVariable("BACKUP_URL") ?? "https://backup-relay.example/mail.php";
 
 			string text = "";
 			try

@@ -62,7 +62,7 @@ namespace SuperReminder
 			ListSectionCollection sections = new ListSectionCollection();
 			// The item count must match ReminderLists.Count, because ItemUpdater indexes
 			// ReminderLists by item index.
-			sections.Add(new ListSection(category.Name, category.ReminderLists.Count));
+			sections.Add(new ListSection(category.Name + "(" + category.ReminderLists.Count + ")", category.ReminderLists.Count));
 			this.ReminderList.Sections = sections;
 			this.ReminderList.ShowSection = true;
 			this.ReminderList.ScrollBarVisibility = ScrollBarVisibility.ScrollingVisible;

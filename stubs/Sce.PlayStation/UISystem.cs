@@ -103,7 +103,7 @@ namespace Sce.PlayStation.HighLevel.UI
 		/// <summary>Applies one typed line; false when it changed nothing.</summary>
 		private static bool Apply(string line)
 		{
-			string[] words = line.Trim().Split(' ', 2);
+			string[] words = line.TrimEnd('\r').Split(' ', 2);
 			string rest = words.Length > 1 ? words[1] : "";
 			switch (words[0]) {
 			case "":
