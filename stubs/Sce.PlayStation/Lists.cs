@@ -42,20 +42,50 @@ namespace Sce.PlayStation.HighLevel.UI
 
 	public class ListSectionCollection : Collection<ListSection> { }
 
-	public class ListPanel : Widget
+	/// <summary>What list and grid panels share: the app's item creator and updater, and the items made.</summary>
+	public abstract class ItemPanel : Widget
 	{
 		private ListItemCreator creator;
 		private ListItemUpdater updater;
-		private ListSectionCollection sections = new ListSectionCollection();
 		internal readonly List<ListPanelItem> Items = new List<ListPanelItem>();
 
-		public bool ShowSection { get; set; } = true;
-		public bool ShowEmptySection { get; set; } = true;
 		public ScrollBarVisibility ScrollBarVisibility { get; set; }
 
 		public void SetListItemCreator(ListItemCreator creator) => this.creator = creator;
 
 		public void SetListItemUpdater(ListItemUpdater updater) => this.updater = updater;
+
+		internal bool CanMake => creator != null;
+
+		/// <summary>Makes an item at this index in the holder and fills it with the updater.</summary>
+		internal void MakeItem(Widget holder, int index)
+		{
+			var item = creator();
+			item.Index = index;
+			holder.AddChildLast(item);
+			Items.Add(item);
+			Fill(item);
+		}
+
+		internal void Fill(ListPanelItem item) => updater?.Invoke(item);
+
+		/// <summary>Removes the items past the count kept.</summary>
+		internal void RemoveItems(int kept)
+		{
+			while (Items.Count > kept) {
+				var item = Items[Items.Count - 1];
+				item.Parent?.RemoveChild(item);
+				Items.RemoveAt(Items.Count - 1);
+			}
+		}
+	}
+
+	public class ListPanel : ItemPanel
+	{
+		private ListSectionCollection sections = new ListSectionCollection();
+
+		public bool ShowSection { get; set; } = true;
+		public bool ShowEmptySection { get; set; } = true;
 
 		public ListSectionCollection Sections {
 			get { return sections; }
@@ -71,69 +101,46 @@ namespace Sce.PlayStation.HighLevel.UI
 		public void UpdateItems()
 		{
 			foreach (var item in Items.ToArray())
-				updater?.Invoke(item);
+				Fill(item);
 		}
 
-		/// <summary>Makes one item per counted entry, each filled by the updater.</summary>
+		/// <summary>Makes one item per counted entry afresh.</summary>
 		internal void MakeItems()
 		{
-			foreach (var item in Items)
-				RemoveChild(item);
-			Items.Clear();
-			if (creator == null)
+			RemoveItems(0);
+			if (!CanMake)
 				return;
 			foreach (var section in sections) {
-				for (int i = 0; i < section.ItemCount; i++) {
-					var item = creator();
-					item.Index = i;
-					AddChildLast(item);
-					Items.Add(item);
-					updater?.Invoke(item);
-				}
+				for (int i = 0; i < section.ItemCount; i++)
+					MakeItem(this, i);
 			}
 		}
 	}
 
-	public class GridListPanel : Widget
+	public class GridListPanel : ItemPanel
 	{
-		private ListItemCreator creator;
-		private ListItemUpdater updater;
 		private int itemCount;
 		/// <summary>The items sit in this inner container, so an item's Parent.Parent is the grid.</summary>
 		private readonly Widget container = new Widget();
-		internal readonly List<ListPanelItem> Items = new List<ListPanelItem>();
 
 		public GridListPanel(GridListScrollOrientation orientation)
 		{
 			AddChildLast(container);
 		}
 
-		public ScrollBarVisibility ScrollBarVisibility { get; set; }
 		public bool SnapScroll { get; set; }
 		public float ItemWidth { get; set; }
 		public float ItemHeight { get; set; }
 		public float ItemHorizontalGap { get; set; }
-
-		public void SetListItemCreator(ListItemCreator creator) => this.creator = creator;
-
-		public void SetListItemUpdater(ListItemUpdater updater) => this.updater = updater;
 
 		/// <summary>Removes the items past the count, then makes and fills the missing ones.</summary>
 		public int ItemCount {
 			get { return itemCount; }
 			set {
 				itemCount = value;
-				while (Items.Count > itemCount) {
-					container.RemoveChild(Items[Items.Count - 1]);
-					Items.RemoveAt(Items.Count - 1);
-				}
-				while (creator != null && Items.Count < itemCount) {
-					var item = creator();
-					item.Index = Items.Count;
-					container.AddChildLast(item);
-					Items.Add(item);
-					updater?.Invoke(item);
-				}
+				RemoveItems(itemCount);
+				while (CanMake && Items.Count < itemCount)
+					MakeItem(container, Items.Count);
 			}
 		}
 

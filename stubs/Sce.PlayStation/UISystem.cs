@@ -177,7 +177,7 @@ namespace Sce.PlayStation.HighLevel.UI
 		{
 			Widget widget = Dialogs.Count > 0 ? Dialogs[Dialogs.Count - 1] : current.RootWidget;
 			foreach (string part in path.Split('/')) {
-				var items = (widget as ListPanel)?.Items ?? (widget as GridListPanel)?.Items;
+				var items = (widget as ItemPanel)?.Items;
 				if (items != null && int.TryParse(part, out int n))
 					widget = n >= 0 && n < items.Count ? items[n] : null;
 				else
