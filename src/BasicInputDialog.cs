@@ -9,6 +9,7 @@ namespace SuperReminder
 		private TextInputDialog dialog;
 		public SceneFunctionHandler InputedHandler;
 		private Scene targetScene;
+		private bool inputed;
 
 		public BasicInputDialog (Scene scene)
 		{
@@ -17,12 +18,13 @@ namespace SuperReminder
 		}
 
 		/// <summary>
-		/// Checked every frame. While the dialog stays Finished with an OK result, InputedHandler
-		/// fires again each frame, not only once.
+		/// Checked every frame. InputedHandler fires once for each OK, not again each frame while
+		/// the dialog stays Finished.
 		/// </summary>
 		protected override void OnUpdate (float elapsedTime)
 		{
-			if (dialog.State == CommonDialogState.Finished && dialog.Result == CommonDialogResult.OK) {
+			if (!inputed && dialog.State == CommonDialogState.Finished && dialog.Result == CommonDialogResult.OK) {
+				inputed = true;
 				if (InputedHandler != null) {
 					Console.WriteLine ("BasicInputDialog : Call!");
 					InputedHandler(targetScene);
@@ -34,6 +36,7 @@ namespace SuperReminder
 		public void Open (string defaultText)
 		{
 			dialog.Text = defaultText;
+			inputed = false;
 			dialog.Open ();
 		}
 

@@ -32,12 +32,12 @@ namespace SuperReminder
         public int CategoryIcon { get; set; }
         /// <summary>
         /// Only the first entry counts as the selection. When Selects is missing, the rebuilt list
-        /// is {0, NONSELECT}, so the getter returns 0, not NONSELECT.
+        /// is {NONSELECT}, so the getter returns NONSELECT, as for a new category.
         /// </summary>
         public int SelectedIndex {
             get {
                 if (Selects == null) {
-                    Selects = new List<int>(){0};
+                    Selects = new List<int>(0);
                     Selects.Add (NONSELECT);
                 }
                 return Selects [0];
@@ -68,10 +68,12 @@ namespace SuperReminder
         }
 
         /// <summary>
-        /// Every entry in Selects is used as an index; NONSELECT or any out-of-range value throws.
+        /// Every entry in Selects is used as an index; with nothing selected the list is empty. An
+        /// out-of-range value throws.
         /// </summary>
         public List<ReminderList> GetSelectedList() {
             List<ReminderList> reminderLists = new List<ReminderList>();
+            if (SelectedIndex == NONSELECT) return reminderLists;
             foreach (int n in Selects) {
                 reminderLists.Add(ReminderLists[n]);
             }

@@ -183,9 +183,9 @@ namespace SuperReminder
 			if(System.IO.File.Exists(PublicFunctions.SAVE_FILE_NAME)){
 				try {
 					var serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(CategoryManager));
-					var stream = new System.IO.FileStream(PublicFunctions.SAVE_FILE_NAME, System.IO.FileMode.Open);
-					var reader = System.Xml.XmlDictionaryReader.CreateTextReader(stream, new System.Xml.XmlDictionaryReaderQuotas());
-					categoryManager = (CategoryManager) serializer.ReadObject(reader);
+					using (var stream = new System.IO.FileStream(PublicFunctions.SAVE_FILE_NAME, System.IO.FileMode.Open))
+					using (var reader = System.Xml.XmlDictionaryReader.CreateTextReader(stream, new System.Xml.XmlDictionaryReaderQuotas()))
+						categoryManager = (CategoryManager) serializer.ReadObject(reader);
 				}catch(Exception e) {
 					System.Console.WriteLine("File Load Error:{0}", e.Message);
 					new MessageDialog(MessageDialogStyle.Close, UIStringTable.Get(UIStringID.Dia_FileLoadError), UIStringTable.Get(UIStringID.Dia_FileLoadErrorMessage)){ HideEffect = null }.Show(null);
@@ -271,7 +271,7 @@ namespace SuperReminder
 
 
 			//　正規表現のオブジェクトを作成
-			var regex = new System.Text.RegularExpressions.Regex(@"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
+			var regex = new System.Text.RegularExpressions.Regex(@"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$");
 			//対象文字列と正規表現を確認しTrue or Falseを取得
 			var result = regex.Match(email);
 			if (!result.Success)
@@ -328,7 +328,7 @@ namespace SuperReminder
 
 			try
 			{
-				System.Net.WebClient wc = new System.Net.WebClient();
+				using System.Net.WebClient wc = new System.Net.WebClient();
 
 				System.Collections.Specialized.NameValueCollection postDataParams =
 				  new System.Collections.Specialized.NameValueCollection();

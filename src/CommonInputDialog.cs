@@ -70,7 +70,7 @@ namespace SuperReminder
 			this.OKButton.SetSize(214.0f, 56.0f);
 			this.OKButton.Anchors = Anchors.None;
 			this.OKButton.Visible = true;
-			this.CancelButton.SetPosition(54.0f, 200.0f);
+			this.CancelButton.SetPosition(54.0f, 280.0f);
 			this.CancelButton.SetSize(214.0f, 56.0f);
 			this.CancelButton.Anchors = Anchors.None;
 			this.CancelButton.Visible = true;

@@ -171,6 +171,7 @@ namespace SuperReminder
 		/// the handler.
 		/// </summary>
 		private void DefaultAction(object sender, TouchEventArgs e){
+			if (e.TouchEvents.PrimaryTouchEvent.Type != TouchEventType.Up) return;
 			var item = (
 				(FunctionItem)sender);
 			var list = (ListPanel)item.Parent;

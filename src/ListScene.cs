@@ -313,8 +313,9 @@ namespace SuperReminder
 		
 		public void SwitchToggle(int index,bool check)
 		{
-			// Repeated calls with the same index and state do not save again.
-			if(index==preIndex&&check==preCheck)return;
+			// Repeated calls with the same index and state do not save again, unless the list at
+			// that index does not have that state yet.
+			if(index==preIndex&&check==preCheck&&category.ReminderLists[index].Completed==check)return;
 			preIndex=index;
 			preCheck=check;
 			category.ReminderLists[index].Completed=check;

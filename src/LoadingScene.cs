@@ -107,8 +107,7 @@ namespace SuperReminder
 			}
 		public void UpdateLanguage ()
 		{
-			// Reads the table before the constructor sets UILanguage, so this first text uses
-			// whatever language the table held already.
+			// Runs once before the constructor sets UILanguage and again after it.
 			this.Label_1.Text = UIStringTable.Get (UIStringID.Loading);
 		}
 		private global::Sce.PlayStation.HighLevel.UI.ImageBox ImageBox_1;
@@ -159,6 +158,7 @@ namespace SuperReminder
 			} else {
 				UIStringTable.UILanguage = UILanguage.English;
 			}
+			this.UpdateLanguage ();
 			// Instances are created and dropped at once, so their construction cost is paid here
 			// on the loading screen instead of on the first real scene.
 			new GridListPanel (GridListScrollOrientation.Vertical);

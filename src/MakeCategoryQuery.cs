@@ -147,6 +147,7 @@ namespace SuperReminder
 
 		void HandleIconImageSelectTouchEventReceived (object sender, TouchEventArgs e)
 		{
+			if (e.TouchEvents.PrimaryTouchEvent.Type != TouchEventType.Up) return;
 			System.Console.WriteLine("=== Icon Touched. ===");
 			// Starts the picker on the current icon; the choice returns through selectedIcon and
 			// appears on the next frame.

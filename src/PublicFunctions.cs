@@ -109,22 +109,19 @@ namespace SuperReminder
 					Console.WriteLine("TEMP FILE DELETE!");
 				}
 				
-				// The old save is deleted before the new data is written, so a failure during
-				// serialization leaves no save file at all, only a partial temp file.
+				DataContractSerializer serializer = new DataContractSerializer(typeof(CategoryManager));
+				// The stream is closed also when WriteObject throws.
+				using (FileStream file = new FileStream(TEMP_FILE_NAME, FileMode.Create)) {
+					serializer.WriteObject(file, cm);
+				}
+				
+				// The old save is deleted only once the new data is written, so a failure during
+				// serialization keeps it. File.Move fails if the target exists, which is why the
+				// save file is removed first.
 				if(File.Exists(SAVE_FILE_NAME)) {
 					File.Delete(SAVE_FILE_NAME);
 					Console.WriteLine("SAVE FILE DELETE!");
 				}
-				
-				DataContractSerializer serializer = new DataContractSerializer(typeof(CategoryManager));
-				// The stream is not closed when WriteObject throws, so the temp file can stay open
-				// until collected.
-				FileStream file = new FileStream(TEMP_FILE_NAME, FileMode.Create);
-				serializer.WriteObject(file, cm);
-				file.Close();
-				
-				// File.Move fails if the target exists, which is why the save file is removed
-				// first.
 				File.Move(TEMP_FILE_NAME, SAVE_FILE_NAME);
 				
 				Console.WriteLine("*FILE SAVE COMPLETED!");	

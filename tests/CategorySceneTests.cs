@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Sce.PlayStation.HighLevel.UI;
 using SuperReminder;
@@ -21,6 +22,21 @@ namespace TodoApp.Tests
 			Assert.Contains("CategoryName \"Groceries\"", screen);
 			Assert.Contains("CategoryName \"Groceries\"", Device.Restart());
 			Assert.Equal(3, Device.Saved().Items.Single().CategoryIcon);
+		}
+
+		[Fact]
+		public void SaveThatFailsKeepsThePreviousSave()
+		{
+			Device.Start(Device.Category("Work"));
+			Directory.CreateDirectory(PublicFunctions.TEMP_FILE_NAME);
+			try {
+				string screen = Device.Do("doubletap GridListPanel_1", "tap Button_OK");
+
+				Assert.Contains("-- MessageDialog \"Error\"", screen);
+				Assert.Equal(new[] { "Work" }, Names());
+			} finally {
+				Directory.Delete(PublicFunctions.TEMP_FILE_NAME);
+			}
 		}
 
 		[Fact]
@@ -135,7 +151,8 @@ namespace TodoApp.Tests
 			UISystem.SetScene(scene);
 			var input = new BasicInputDialog(scene);
 			Scene called = null;
-			input.InputedHandler = target => called = target;
+			int calls = 0;
+			input.InputedHandler = target => { called = target; calls++; };
 			scene.RootWidget.AddChildLast(input);
 
 			input.Open("draft");
@@ -144,6 +161,7 @@ namespace TodoApp.Tests
 			Device.Do("enter hello");
 
 			Assert.Same(scene, called);
+			Assert.Equal(1, calls);
 			Assert.Equal("hello", input.Text);
 		}
 	}

@@ -101,6 +101,17 @@ namespace TodoApp.Tests
 		}
 
 		[Fact]
+		public void CheckingTheListThatTookARemovedOnesPlaceIsSaved()
+		{
+			Device.Start(Device.Category("Work", "A", "B"));
+
+			Device.Do("tap GridListPanel_1/0", "tap ReminderList/0/CheckBox_1", "tap FunctionButton", "tap ListPanel_1/1", "tap OK",
+				"tap ReminderList/0/CheckBox_1");
+
+			Assert.True(Assert.Single(Lists()).Completed);
+		}
+
+		[Fact]
 		public void TapOnTheTitleRenamesTheSelectedList()
 		{
 			OpenWork();

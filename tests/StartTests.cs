@@ -23,6 +23,7 @@ namespace TodoApp.Tests
 			Assert.DoesNotContain("CategoryScene", loading);
 			Assert.Contains("== CategoryScene", categories);
 			Assert.Contains("CategoryName \"Work\"", categories);
+			using (File.Open(PublicFunctions.SAVE_FILE_NAME, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
 		}
 
 		[Fact]

@@ -73,7 +73,23 @@ namespace Sce.PlayStation.HighLevel.UI
 		public NinePatchMargin BackgroundNinePatchMargin { get; set; }
 	}
 
-	public class TouchEventArgs : EventArgs { }
+	public enum TouchEventType { Up }
+
+	/// <summary>A tap line is one touch, delivered once at its release.</summary>
+	public class TouchEvent
+	{
+		public TouchEventType Type => TouchEventType.Up;
+	}
+
+	public class TouchEventCollection
+	{
+		public TouchEvent PrimaryTouchEvent { get; } = new TouchEvent();
+	}
+
+	public class TouchEventArgs : EventArgs
+	{
+		public TouchEventCollection TouchEvents { get; } = new TouchEventCollection();
+	}
 
 	public class TextChangedEventArgs : EventArgs { }
 
