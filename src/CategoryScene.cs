@@ -23,7 +23,7 @@ namespace SuperReminder
 
 		private void InitializeWidget()
 		{
-			InitializeWidget(LayoutOrientation.Landscape);
+			InitializeWidget(LayoutOrientation.Horizontal);
 		}
 
 		/// <summary>
@@ -47,7 +47,7 @@ namespace SuperReminder
 			this.GridListPanel_1.ScrollBarVisibility = ScrollBarVisibility.ScrollingVisible;
 			this.GridListPanel_1.SetListItemCreator(CategoryItem.Creator);
 			this.FunctionButton.IconImage = new ImageAsset("/Application/assets/function_icon_ajust.png");
-			this.FunctionButton.Style = ButtonStyle.CustomImage;
+			this.FunctionButton.Style = ButtonStyle.Custom;
 			this.FunctionButton.CustomImage = new CustomButtonImageSettings { BackgroundNormalImage = new ImageAsset("/Application/assets/function_button_normal.png"), BackgroundPressedImage = new ImageAsset("/Application/assets/function_button_pressed.png"), BackgroundDisabledImage = new ImageAsset("/Application/assets/function_button_diabled.png"), BackgroundNinePatchMargin = new NinePatchMargin(50, 50, 50, 50) };
 			this.ModalPanel.BackgroundColor = new UIColor(0.6f, 0.6f, 0.6f, 0.0f);
 			this.ModalPanel.Clip = true;
@@ -57,7 +57,7 @@ namespace SuperReminder
 
 		public void SetWidgetLayout(LayoutOrientation orientation) {
 			switch(orientation) {
-				case LayoutOrientation.Portrait:
+				case LayoutOrientation.Vertical:
 				{
 					this.DesignWidth = 544.0f;
 					this.DesignHeight = 960.0f;
@@ -81,7 +81,7 @@ namespace SuperReminder
 					this.ModalPanel.Visible = true;
 					break;
 				}
-				case LayoutOrientation.Landscape:
+				case LayoutOrientation.Horizontal:
 				{
 					this.DesignWidth = 960.0f;
 					this.DesignHeight = 544.0f;
@@ -121,9 +121,9 @@ namespace SuperReminder
 		{
 			switch(_currentLayoutOrientation)
 			{
-				case LayoutOrientation.Portrait:
+				case LayoutOrientation.Vertical:
 					break;
-				case LayoutOrientation.Landscape:
+				case LayoutOrientation.Horizontal:
 					break;
 			}
 		}
@@ -132,9 +132,9 @@ namespace SuperReminder
 		{
 			switch(_currentLayoutOrientation)
 			{
-				case LayoutOrientation.Portrait:
+				case LayoutOrientation.Vertical:
 					break;
-				case LayoutOrientation.Landscape:
+				case LayoutOrientation.Horizontal:
 					break;
 			}
 		}

@@ -14,7 +14,7 @@ namespace SuperReminder
 
 		private void InitializeWidget()
 		{
-			InitializeWidget(LayoutOrientation.Landscape);
+			InitializeWidget(LayoutOrientation.Horizontal);
 		}
 
 		/// <summary>
@@ -56,7 +56,7 @@ namespace SuperReminder
 			// move widgets based on screen orientation
 			switch(orientation)
 			{
-			case LayoutOrientation.Portrait:
+			case LayoutOrientation.Vertical:
 				this.SetSize (50.0f, 337.0f);
 				this.Anchors = Sce.PlayStation.HighLevel.UI.Anchors.None;
 				BGImage.SetPosition(42.0f, -67.0f);
@@ -100,8 +100,8 @@ namespace SuperReminder
 		{
 			switch(_currentLayoutOrientation)
 			{
-			case LayoutOrientation.Portrait:
-			case LayoutOrientation.Landscape:
+			case LayoutOrientation.Vertical:
+			case LayoutOrientation.Horizontal:
 				break;
 			}
 
@@ -111,8 +111,8 @@ namespace SuperReminder
 		{
 			switch(_currentLayoutOrientation)
 			{
-			case LayoutOrientation.Portrait:
-			case LayoutOrientation.Landscape:
+			case LayoutOrientation.Vertical:
+			case LayoutOrientation.Horizontal:
 				break;
 			}
 		}

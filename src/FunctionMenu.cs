@@ -17,7 +17,7 @@ namespace SuperReminder
 
 		private void InitializeWidget()
 		{
-			InitializeWidget(LayoutOrientation.Landscape);
+			InitializeWidget(LayoutOrientation.Horizontal);
 		}
 
 		private void InitializeWidget(LayoutOrientation orientation)
@@ -46,7 +46,7 @@ namespace SuperReminder
 			// move widgets based on screen orientation
 			switch(orientation)
 			{
-			case LayoutOrientation.Portrait:
+			case LayoutOrientation.Vertical:
 				this.SetPosition(0.0f, 0.0f);
 				this.SetSize (420.0f, 388.0f);
 				this.Anchors = Sce.PlayStation.HighLevel.UI.Anchors.None;
@@ -80,8 +80,8 @@ namespace SuperReminder
 		{
 			switch(_currentLayoutOrientation)
 			{
-			case LayoutOrientation.Portrait:
-			case LayoutOrientation.Landscape:break;
+			case LayoutOrientation.Vertical:
+			case LayoutOrientation.Horizontal:break;
 			}
 		}
 
@@ -89,8 +89,8 @@ namespace SuperReminder
 		{
 			switch(_currentLayoutOrientation)
 			{
-			case LayoutOrientation.Portrait:
-			case LayoutOrientation.Landscape:
+			case LayoutOrientation.Vertical:
+			case LayoutOrientation.Horizontal:
 				break;
 			}
 		}

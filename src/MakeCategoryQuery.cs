@@ -25,7 +25,7 @@ namespace SuperReminder
 
 		private void InitializeWidget()
 		{
-			InitializeWidget(LayoutOrientation.Landscape);
+			InitializeWidget(LayoutOrientation.Horizontal);
 		}
 
 		private void InitializeWidget(LayoutOrientation orientation)
@@ -66,7 +66,7 @@ namespace SuperReminder
 			// move widgets based on screen orientation
 			switch(orientation)
 			{
-			case LayoutOrientation.Portrait:
+			case LayoutOrientation.Vertical:
 				this.SetPosition(0.0f, 0.0f);
 				this.SetSize (544.0f, 960.0f);
 				this.Anchors = Sce.PlayStation.HighLevel.UI.Anchors.None;
@@ -118,8 +118,8 @@ namespace SuperReminder
 		{
 			switch(_currentLayoutOrientation)
 			{
-			case LayoutOrientation.Portrait:
-			case LayoutOrientation.Landscape:                break;
+			case LayoutOrientation.Vertical:
+			case LayoutOrientation.Horizontal:                break;
 			}
 		}
 
@@ -127,8 +127,8 @@ namespace SuperReminder
 		{
 			switch(_currentLayoutOrientation)
 			{
-			case LayoutOrientation.Portrait:
-			case LayoutOrientation.Landscape:
+			case LayoutOrientation.Vertical:
+			case LayoutOrientation.Horizontal:
 				break;
 			}
 		}

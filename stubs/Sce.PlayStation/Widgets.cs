@@ -7,7 +7,7 @@ using Sce.PlayStation.Core.Imaging;
 
 namespace Sce.PlayStation.HighLevel.UI
 {
-	public enum LayoutOrientation { Horizontal, Vertical, Landscape = Horizontal, Portrait = Vertical }
+	public enum LayoutOrientation { Horizontal, Vertical }
 
 	[Flags]
 	public enum Anchors { None = 0, Top = 1, Bottom = 2, Height = 4, Left = 8, Right = 16, Width = 32, Unset = 64 }
@@ -22,7 +22,7 @@ namespace Sce.PlayStation.HighLevel.UI
 
 	public enum VerticalAlignment { Middle, Top }
 
-	public enum ButtonStyle { Custom, CustomImage }
+	public enum ButtonStyle { Custom }
 
 	public enum ScrollBarVisibility { ScrollableVisible, ScrollingVisible }
 
