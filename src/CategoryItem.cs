@@ -240,12 +240,12 @@ namespace SuperReminder
             {
                 targetScene.mode = CategorySceneMode.Normal;
             }
-            TapGestureDetector dtc2=(TapGestureDetector)sender;
-            var tac=(CategoryItem)dtc2.TargetWidget;
+            TapGestureDetector detector=(TapGestureDetector)sender;
+            var item=(CategoryItem)detector.TargetWidget;
             
             // The category is found by the tile's position in the list, so Items must be kept in
             // the same order as the displayed tiles.
-            var cate=this.targetScene.categoryManager.Items[tac.Index];
+            var cate=this.targetScene.categoryManager.Items[item.Index];
             var ls = new ListScene(targetScene,ref cate);
             var trans=new PushTransition();
             UISystem.SetScene(ls,trans);
@@ -266,14 +266,14 @@ namespace SuperReminder
                 message = "Category Remove OK?";
             }
 
-            MessageDialog messageDialog2 = new MessageDialog(MessageDialogStyle.OkCancel,target, message);
-            messageDialog2.ButtonPressed += HandleDiaButtonPressed;
-            LongPressGestureDetector dtc2=(LongPressGestureDetector)sender;
+            MessageDialog messageDialog = new MessageDialog(MessageDialogStyle.OkCancel,target, message);
+            messageDialog.ButtonPressed += HandleDiaButtonPressed;
+            LongPressGestureDetector detector=(LongPressGestureDetector)sender;
             
             // The tile is stored now so the dialog callback can delete the tile that was
             // long-pressed.
-            targetItem=(CategoryItem)dtc2.TargetWidget;
-            messageDialog2.Show();
+            targetItem=(CategoryItem)detector.TargetWidget;
+            messageDialog.Show();
         }   
         
         private void HandleFlickDetected(object sender, FlickEventArgs e)

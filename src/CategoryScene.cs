@@ -228,8 +228,8 @@ namespace SuperReminder
 			CategoryItem item = (CategoryItem) sender;
 			// item.Index is used directly as an index into categoryManager.Items, so the grid's
 			// ItemCount must never exceed the list's count when items are requested.
-			CategoryQuery ss = new CategoryQuery(categoryManager.Items[item.Index].Name, categoryManager.Items[item.Index].CategoryIcon);
-			item.SetData(ss);
+			CategoryQuery query = new CategoryQuery(categoryManager.Items[item.Index].Name, categoryManager.Items[item.Index].CategoryIcon);
+			item.SetData(query);
 			// OrderedIndex is rewritten from the grid position each time an item is shown, spaced
 			// by 10 with an offset of 1: index 0 gives 1, index 3 gives 31.
 			categoryManager.Items[item.Index].OrderedIndex = item.Index * 10 + 1;
@@ -262,9 +262,9 @@ namespace SuperReminder
 		{
 			// Starting a backup leaves reorder mode.
 			mode = CategorySceneMode.Normal;
-			CommonInputDialog cdi = new CommonInputDialog("send email.", false, "input your email.");
-			cdi.SetFunction(this, SendMail);
-			cdi.Show();
+			CommonInputDialog dialog = new CommonInputDialog("send email.", false, "input your email.");
+			dialog.SetFunction(this, SendMail);
+			dialog.Show();
 		}
 		private void SendMail(Scene scene, string email)
 		{

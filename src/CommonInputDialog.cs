@@ -171,7 +171,7 @@ namespace SuperReminder
 			// current attempt.
 			Errored = false;
 			text = EditableText_1.Text;
-			if (InputedValueIsFraud ()) {
+			if (InputedValueIsInvalid ()) {
 				Errored = true;
 				new MessageDialog()
 				{
@@ -199,7 +199,7 @@ namespace SuperReminder
 		/// Returns true when the input should be rejected. Empty text is always rejected; unless
 		/// allowSpace is set, text with no non-whitespace character (e.g. "   ") is also rejected.
 		/// </summary>
-		private bool InputedValueIsFraud ()
+		private bool InputedValueIsInvalid ()
 		{
 			if (allowSpace) {
 				return EditableText_1.Text == "";

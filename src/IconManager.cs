@@ -18,14 +18,14 @@ namespace SuperReminder
         /// key and the lookup throws KeyNotFoundException.
         /// </summary>
         public static String GetName(int num) {
-            return icons[GetName2(num)].Name;
+            return icons[GetKey(num)].Name;
         }
 
         /// <summary>
         /// Walks the dictionary to find the key at position num, so cost grows with the index.
         /// Returns the empty string when num is negative or not less than the icon count.
         /// </summary>
-        public static String GetName2(int num) {
+        public static String GetKey(int num) {
             int i = 0;
 
             foreach (var icon in icons) {
@@ -48,7 +48,7 @@ namespace SuperReminder
         /// Positional counterpart of GetImage; same failure as GetName for an out-of-range num.
         /// </summary>
         public static ImageAsset NumResolution(int num) {
-            return icons[GetName2(num)].Image;
+            return icons[GetKey(num)].Image;
         }
 
         /// <summary>

@@ -48,12 +48,12 @@ namespace SuperReminder
 			// A double tap anywhere on the list opens the add-list dialog.
 			d.DoubleTapDetected += (sender, e) => ShowAddListDialog (this);
 			ReminderList.AddGestureDetector (d);
-			TapGestureDetector t=new TapGestureDetector();
-			t.TapDetected += HandleTapTapDetected;
-			TitleLabel.AddGestureDetector(t);
-			TapGestureDetector t2=new TapGestureDetector();
-			t2.TapDetected+=ShowAllText;
-			ShowAllTextLabel.AddGestureDetector(t2);
+			TapGestureDetector titleTap=new TapGestureDetector();
+			titleTap.TapDetected += HandleTapTapDetected;
+			TitleLabel.AddGestureDetector(titleTap);
+			TapGestureDetector showAllTextTap=new TapGestureDetector();
+			showAllTextTap.TapDetected+=ShowAllText;
+			ShowAllTextLabel.AddGestureDetector(showAllTextTap);
 
 			this.ReminderList.SetListItemCreator(ItemCreator);
 
@@ -74,9 +74,9 @@ namespace SuperReminder
 			subsections.Add (new ListSection ("", 0));
 			SubListPanel.Sections = subsections;
 			SubListPanel.ScrollBarVisibility=ScrollBarVisibility.ScrollingVisible;
-			TapGestureDetector t3=new TapGestureDetector();
-			t3.TapDetected+=DiaAddSubList;
-			AddSubListButton.AddGestureDetector(t3);
+			TapGestureDetector addSubListTap=new TapGestureDetector();
+			addSubListTap.TapDetected+=DiaAddSubList;
+			AddSubListButton.AddGestureDetector(addSubListTap);
 			InfoPanel.Visible = false;
 			// Clears any selection left over from an earlier visit to this category.
 			category.SelectedIndex = Category.NONSELECT;
@@ -231,10 +231,10 @@ namespace SuperReminder
 				name = name + "「" + list.Title + "」";
 			}
 
-			string tmp1 = name + "を削除します。本当によろしいですか？";
-			string tmp2 = name + " will Remove. OK?";
+			string japaneseMessage = name + "を削除します。本当によろしいですか？";
+			string englishMessage = name + " will Remove. OK?";
 			string title = UIStringTable.UILanguage==UILanguage.Japanese ? "警告" : "Caution";
-			string output = UIStringTable.UILanguage==UILanguage.Japanese ? tmp1 : tmp2; 
+			string output = UIStringTable.UILanguage==UILanguage.Japanese ? japaneseMessage : englishMessage; 
 			MessageDialog dialog = new MessageDialog(MessageDialogStyle.OkCancel, title, output);
 			dialog.ButtonPressed += HandleDiaButtonPressed;
 			dialog.Show();

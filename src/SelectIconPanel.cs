@@ -44,7 +44,7 @@ namespace SuperReminder
             SelectIcon selectIcon = (SelectIcon)item;
             // Index follows the IconManager enumeration order, the same order stored as a
             // category's icon number.
-            selectIcon.box.Image = IconManager.icons[IconManager.GetName2(selectIcon.Index)].Image;
+            selectIcon.box.Image = IconManager.icons[IconManager.GetKey(selectIcon.Index)].Image;
         }
 
         class SelectIcon : ListPanelItem {
@@ -68,13 +68,13 @@ namespace SuperReminder
             {
                 TapGestureDetector detector = (TapGestureDetector)sender;
                 // get the GestureDetector TargetWidget item that contains the tapped item
-                SelectIcon titem = (SelectIcon)((GestureDetector)detector).TargetWidget;
+                SelectIcon tappedItem = (SelectIcon)((GestureDetector)detector).TargetWidget;
                 // Assumes the item sits three parents below the dialog; a change in the widget
                 // hierarchy breaks this cast.
-                SelectIconDialog parent = (SelectIconDialog)titem.Parent.Parent.Parent;
+                SelectIconDialog parent = (SelectIconDialog)tappedItem.Parent.Parent.Parent;
                 // Passes the choice through a static field rather than a return value, so the
                 // reader must pick it up after the dialog hides.
-                MakeCategoryQuery.selectedIcon = titem.Index;
+                MakeCategoryQuery.selectedIcon = tappedItem.Index;
                 parent.Hide();
             }
         }

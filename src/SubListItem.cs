@@ -162,15 +162,15 @@ namespace SuperReminder
 		{
 			this.InitializeWidget ();
 			this.scene = scene;
-			TapGestureDetector gestureDetector1 = new TapGestureDetector ();
-			gestureDetector1.TapDetected += HandleTapTapDetected;
-			this.AddGestureDetector (gestureDetector1);
+			TapGestureDetector tapDetector = new TapGestureDetector ();
+			tapDetector.TapDetected += HandleTapTapDetected;
+			this.AddGestureDetector (tapDetector);
 		
 			// The delete icon sits inside the row, so a tap on it may also reach the row's own
 			// detector and toggle the item before it is removed.
-			TapGestureDetector gestureDetecter2 = new TapGestureDetector ();
-			gestureDetecter2.TapDetected += DeleteSubList;
-			this.DeleteImageButton.AddGestureDetector (gestureDetecter2);
+			TapGestureDetector deleteDetector = new TapGestureDetector ();
+			deleteDetector.TapDetected += DeleteSubList;
+			this.DeleteImageButton.AddGestureDetector (deleteDetector);
 		}
 		void DeleteSubList (object sender, TapEventArgs e)
 		{
