@@ -95,7 +95,7 @@ namespace SuperReminder
         /// </summary>
         public float Progress {
             get {
-                float c = (float)GetCountCompleted() / (float)ReminderLists.Count;
+                float c = (float)GetCountCompleted() / ReminderLists.Count;
                 if (GetCountCompleted () == 0)
                     c = 0f;
                 return c;

@@ -196,7 +196,7 @@ namespace SuperReminder
 
         static public ListPanelItem Creator()
         {
-            return (ListPanelItem) new CategoryItem ();
+            return new CategoryItem ();
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace SuperReminder
                 targetScene.categoryManager.OrderedSorting();
                 targetScene.ForceItemUpdate();
 
-                PublicFunctions.SaveFile((CategoryManager)targetScene.categoryManager);
+                PublicFunctions.SaveFile(targetScene.categoryManager);
             }else
             {
                 CommonInputDialog dia = new CommonInputDialog(UIStringTable.Get(UIStringID.Dia_Rename),false,this.CategoryName.Text);
@@ -309,12 +309,11 @@ namespace SuperReminder
         /// </summary>
         private void ListRename(Scene targetScene,string text)
         {
-            CategoryScene convScene = (CategoryScene)targetScene;
             Console.WriteLine(this.Index);
             
             this.CategoryName.Text = text;
             this.targetScene.categoryManager.Items[this.Index].Name = text;
-            PublicFunctions.SaveFile((CategoryManager)this.targetScene.categoryManager);
+            PublicFunctions.SaveFile(this.targetScene.categoryManager);
         }
 
         private void HandleDiaButtonPressed (object sender, MessageDialogButtonEventArgs e)

@@ -156,9 +156,9 @@ namespace SuperReminder
 					new FunctionItemSetting( UIStringTable.Get(UIStringID.Func_EditOrder),
 						delegate( Scene targetScene) {
 							CategoryScene cs = (CategoryScene) targetScene;
-							// Toggles between the two modes; any mode other than Normal (value 0)
-							// goes back to Normal.
-							cs.mode = cs.mode == 0 ? CategorySceneMode.OrderEdit : CategorySceneMode.Normal;
+							// Toggles between the two modes; any mode other than Normal goes back
+							// to Normal.
+							cs.mode = cs.mode == CategorySceneMode.Normal ? CategorySceneMode.OrderEdit : CategorySceneMode.Normal;
 						}
 					),
 					new FunctionItemSetting( UIStringTable.Get(UIStringID.Func_HELP),

@@ -223,7 +223,7 @@ namespace SuperReminder
 			ListScene ls = (ListScene)targetScene;
 			// Returns when nothing is selected or the category has no lists, so no dialog opens
 			// for nothing.
-			if (ls.category.SelectedIndex == -1) return;
+			if (ls.category.SelectedIndex == Category.NONSELECT) return;
 			if (ls.category.ReminderLists.Count < 1) return;
 			string name = ""; 
 			// Every selected list's title is joined into one name for the message, e.g. 「A」「B」.

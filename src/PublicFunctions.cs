@@ -126,7 +126,7 @@ namespace SuperReminder
 				
 				Console.WriteLine("*FILE SAVE COMPLETED!");	
 			} catch (Exception ex) {
-				Console.WriteLine("Error:{0}", ex.Message.ToString ());
+				Console.WriteLine("Error:{0}", ex.Message);
 				new global::Sce.PlayStation.HighLevel.UI.MessageDialog () {
 					Title = (UIStringTable.UILanguage == UILanguage.Japanese) ? "エラー" : "Error",
 					Message = (UIStringTable.UILanguage == UILanguage.Japanese) ? 

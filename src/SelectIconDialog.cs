@@ -7,7 +7,7 @@ namespace SuperReminder
     public class SelectIconDialog : Dialog
     {
         /// <summary>
-        /// Matches the offset of 3 subtracted from the selected index in the constructor.
+        /// Offset subtracted from the selected index in the constructor.
         /// </summary>
         public const int ajust = 3;
 		private SelectIconPanel SelectIconPanel;
@@ -94,7 +94,7 @@ return;}
             // Scrolls to three items before the chosen icon, so the chosen one appears further
             // into the row rather than at its left edge; e.g. selected 5 scrolls to index 2.
             // Values below 3 give a negative index.
-            selectedIndex = selected - 3;
+            selectedIndex = selected - ajust;
 
             this.Shown += new EventHandler(ShownHandler);
         }

@@ -68,7 +68,7 @@ namespace SuperReminder
             {
                 TapGestureDetector detector = (TapGestureDetector)sender;
                 // get the GestureDetector TargetWidget item that contains the tapped item
-                SelectIcon tappedItem = (SelectIcon)((GestureDetector)detector).TargetWidget;
+                SelectIcon tappedItem = (SelectIcon)detector.TargetWidget;
                 // Assumes the item sits three parents below the dialog; a change in the widget
                 // hierarchy breaks this cast.
                 SelectIconDialog parent = (SelectIconDialog)tappedItem.Parent.Parent.Parent;
