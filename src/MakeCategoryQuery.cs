@@ -170,7 +170,7 @@ namespace SuperReminder
 		protected override void OnUpdate (float elapsedTime)
 		{
 			// Refreshed every frame so a choice made in the icon picker shows without a callback.
-			IconImageSelect.Image = IconManager.icons [IconManager.GetKey (selectedIcon)].Image;
+			IconImageSelect.Image = IconManager.NumResolution (selectedIcon);
 			
 			base.OnUpdate (elapsedTime);
 		}

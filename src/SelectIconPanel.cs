@@ -44,7 +44,7 @@ namespace SuperReminder
             SelectIcon selectIcon = (SelectIcon)item;
             // Index follows the IconManager enumeration order, the same order stored as a
             // category's icon number.
-            selectIcon.box.Image = IconManager.icons[IconManager.GetKey(selectIcon.Index)].Image;
+            selectIcon.box.Image = IconManager.NumResolution(selectIcon.Index);
         }
 
         class SelectIcon : ListPanelItem {
